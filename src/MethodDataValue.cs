@@ -110,9 +110,7 @@ namespace eCon.DataSource
                             strType = "String";
                             break;
                         case "System.Byte[]":
-                            // The bytes are only Base64 encoded here, not zipped, while the Large
-                            // getters unzip; this value is tagged Large regardless.
-                            value = Convert.ToBase64String((byte[])value);
+                            value = CompressBytes((byte[])value);
                             strType = "Large";
                             break;
                         case "System.String":
