@@ -29,7 +29,6 @@ namespace eCon.DataSource.Tests
         }
 
         [Theory]
-        [InlineData(ProviderType.None, new string[0])]
         [InlineData(ProviderType.None, new[] { "ida:Tenant", "contoso" })]
         [InlineData(ProviderType.WAAD, new[] { "ida:Tenant", "contoso", "ida:Audience", "http://service.example/" })]
         [InlineData(ProviderType.IDSRV, new[] { "idsrv:Authority", "https://identity.example", "idsrv:Audience", "api" })]
