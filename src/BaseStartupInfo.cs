@@ -245,11 +245,14 @@ namespace eCon.DataSource
 
 		    // The SOAP 1.2 content type is required by the endpoint; a failed HTTP call throws out
 		    // of UploadString.
-		    var client = new WebClient();
-		    client.Encoding = Encoding.UTF8;
-		    client.Headers[HttpRequestHeader.ContentType] = "application/soap+xml";
-		    client.Headers[HttpRequestHeader.ContentEncoding] = "utf-8";
-		    var response = client.UploadString(adfsURL, soapRequest);
+		    string response;
+		    using (var client = new WebClient())
+		    {
+		        client.Encoding = Encoding.UTF8;
+		        client.Headers[HttpRequestHeader.ContentType] = "application/soap+xml";
+		        client.Headers[HttpRequestHeader.ContentEncoding] = "utf-8";
+		        response = client.UploadString(adfsURL, soapRequest);
+		    }
 			GetToken(response, out token, out expires);
 
 			if (string.IsNullOrEmpty(token))

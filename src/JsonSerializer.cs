@@ -36,8 +36,8 @@ namespace eCon.DataSource
         }
 
         /// <summary>
-        /// Builds the JSON text by hand; member values and names are written without escaping, so
-        /// quotes or backslashes in them pass through as written.
+        /// Builds the JSON text by hand; member values are escaped as JSON strings, while member and
+        /// block names are written without escaping, so quotes or backslashes in them pass through.
         /// </summary>
         public static string ConvertBlocksDocumentToJSon(XElement root)
         {
@@ -149,7 +149,7 @@ namespace eCon.DataSource
 
             json.Append("\r\n\"" + memberId + "\":");
             // Every member is written as a JSON string, whatever its type.
-            json.Append("\"" + member.Value + "\"");
+            json.Append("\"" + HttpUtility.JavaScriptStringEncode(member.Value) + "\"");
         }
 
         /// <summary>

@@ -328,14 +328,18 @@ namespace eCon.DataSource
             Stream compressedStream = new MemoryStream(content);
             Stream unzippedStream = new MemoryStream();
             MemoryStream outStream;
-            ZipArchive zipArchive = new ZipArchive(compressedStream);
-            foreach (ZipArchiveEntry entry in zipArchive.Entries)
+            using (ZipArchive zipArchive = new ZipArchive(compressedStream))
             {
-                unzippedStream = entry.Open();
-                outStream = new MemoryStream();
-                unzippedStream.CopyTo(outStream);
-                bytes = outStream.ToArray();
-                break;
+                foreach (ZipArchiveEntry entry in zipArchive.Entries)
+                {
+                    using (unzippedStream = entry.Open())
+                    {
+                        outStream = new MemoryStream();
+                        unzippedStream.CopyTo(outStream);
+                    }
+                    bytes = outStream.ToArray();
+                    break;
+                }
             }
 
             return bytes;

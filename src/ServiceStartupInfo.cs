@@ -28,9 +28,11 @@ namespace eCon.DataSource
             {
                 this._audience = System.Configuration.ConfigurationManager.AppSettings["ida:Audience"];
                 this._metadataEndpoint = System.Configuration.ConfigurationManager.AppSettings["ida:MetadataEndpoint"];
-                this._authenticateSelf = true;
-                // The provider is derived here, after audience and endpoint are read, because
-                // ClaimsBasedAuthentication depends on them.
+                // Self-authentication stays on unless the setting is exactly "false", ignoring
+                // case; a missing setting means true.
+                this._authenticateSelf = string.Compare(System.Configuration.ConfigurationManager.AppSettings["ida:AuthenticateSelf"], "false", StringComparison.OrdinalIgnoreCase) != 0;
+                // The provider is derived here, after audience, endpoint and self-authentication
+                // are read, because ClaimsBasedAuthentication depends on them.
                 if (this.ClaimsBasedAuthentication)
                     if (string.IsNullOrEmpty(this._metadataEndpoint))
                         ProviderType = ProviderType.WAAD;
@@ -38,10 +40,6 @@ namespace eCon.DataSource
                         ProviderType = ProviderType.ADFS;
                 else
                     ProviderType = ProviderType.None;
-
-                // Self-authentication stays on unless the setting is exactly "false", ignoring
-                // case; a missing setting means true.
-                this._authenticateSelf = string.Compare(System.Configuration.ConfigurationManager.AppSettings["ida:AuthenticateSelf"], "false", StringComparison.OrdinalIgnoreCase) != 0;
             }
 
 

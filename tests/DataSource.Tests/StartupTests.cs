@@ -67,10 +67,10 @@ namespace eCon.DataSource.Tests
             var seen = TestStartup.InNewApplication(() =>
             {
                 var info = ServiceStartupInfo.Create();
-                return new[] { info.AuthenticateSelf, info.ClaimsBasedAuthentication };
+                return new object[] { info.AuthenticateSelf, info.ClaimsBasedAuthentication, info.ProviderType };
             }, "ida:Tenant", "contoso", "ida:Audience", "http://service.example/", "ida:AuthenticateSelf", "FALSE");
 
-            Assert.Equal(new[] { false, false }, seen);
+            Assert.Equal(new object[] { false, false, ProviderType.None }, seen);
         }
 
         [Fact]

@@ -81,7 +81,7 @@ namespace eCon.DataSource.Tests
         const string Blocks =
             "<ti:xml xmlns:ti='http://www.zenraren.com/data/blocks'><ti:blocks>" +
             "<ti:block id='ti.MDcustomer'>" +
-            "<ti:members><ti:member id='Name'>Ann</ti:member><ti:member id='City'>Oslo</ti:member></ti:members>" +
+            "<ti:members><ti:member id='Name'>Ann \"Jo\"\\&#10;Lee</ti:member><ti:member id='City'>Oslo</ti:member></ti:members>" +
             "<ti:blocks>" +
             "<ti:block relation='customer-orders'><ti:members><ti:member id='No'>1</ti:member></ti:members></ti:block>" +
             "<ti:block relation='customer-orders'><ti:members><ti:member id='No'>2</ti:member></ti:members></ti:block>" +
@@ -94,7 +94,7 @@ namespace eCon.DataSource.Tests
         {
             var value = new MethodDataValue { XmlValue = XDocument.Parse(Blocks) };
 
-            Assert.Equal("{\"Customer\":{\"Name\":\"Ann\",\"City\":\"Oslo\",\"Orders\":[{\"No\":\"1\"},{\"No\":\"2\"}]},\"Note\":null}",
+            Assert.Equal("{\"Customer\":{\"Name\":\"Ann \\\"Jo\\\"\\\\\\nLee\",\"City\":\"Oslo\",\"Orders\":[{\"No\":\"1\"},{\"No\":\"2\"}]},\"Note\":null}",
                 value.JsonValue.Replace("\r\n", string.Empty));
         }
 
