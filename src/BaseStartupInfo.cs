@@ -148,7 +148,7 @@ namespace eCon.DataSource
 		public string GetResource(string url)
 		{
 			string baseUrl;
-			return GetResource((IDictionary<string, string>)_resourceMappings, url, out baseUrl);
+			return GetResource(_resourceMappings, url, out baseUrl);
 		}
 
 		public string GetResource(string url, out string baseUrl)

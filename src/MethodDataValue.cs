@@ -326,7 +326,7 @@ namespace eCon.DataSource
             byte[] bytes = null;
 
             Stream compressedStream = new MemoryStream(content);
-            Stream unzippedStream = new MemoryStream();
+            Stream unzippedStream;
             MemoryStream outStream;
             using (ZipArchive zipArchive = new ZipArchive(compressedStream))
             {
